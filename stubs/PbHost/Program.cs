@@ -17,7 +17,7 @@ using ResolutionMD.AVT.CalciumScoring;
 public struct PBWindowInfo
 {
 	public IntPtr Object;
-	public int Visible, Enabled, Destroyed, Repaints, Defaults, SetCursors, Activations, Width, Height;
+	public int Visible, Enabled, Destroyed, Focusings, Repaints, Defaults, SetCursors, Activations, Width, Height;
 }
 
 // The viewer's side of libpbhost.so (stubs/pbhost).

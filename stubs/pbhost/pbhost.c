@@ -203,7 +203,7 @@ void *WndGetThisClass(void) { return &wnd_class; }
 /* ---- windows: HWNDs are indexes into this table; a CWnd keeps its HWND at +32 ---- */
 typedef struct {
 	void *object;
-	int visible, enabled, destroyed, repaints, defaults, setcursors, activations, cx, cy;
+	int visible, enabled, destroyed, focusings, repaints, defaults, setcursors, activations, cx, cy;
 } PBWindowInfo;
 
 typedef struct {
@@ -281,7 +281,9 @@ uintptr_t GetCapture(void) { return capture; }
 void *WndSetFocus(void *wnd)
 {
 	uintptr_t previous = focus;
-	focus = hwnd_of(wnd);
+	window *w = lookup(focus = hwnd_of(wnd));
+	if (w)
+		w->info.focusings++;
 	return WndFromHandle(previous);
 }
 
