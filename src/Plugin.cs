@@ -253,39 +253,33 @@ internal partial class Module1
 		return messageMap;
 	}
 
+	// A map with no entries of its own, only the end.
+	internal unsafe static AFX_MSGMAP* EndOnlyMap(ref AFX_MSGMAP* map)
+	{
+		if (map == null)
+		{
+			map = BuildMessageMap();
+		}
+		return map;
+	}
+
 	internal unsafe static AFX_MSGMAP* sx()
 	{
-		if (textEditorDlgMap == null)
-		{
-			textEditorDlgMap = BuildMessageMap();
-		}
-		return textEditorDlgMap;
+		return EndOnlyMap(ref textEditorDlgMap);
 	}
 
 	internal unsafe static AFX_MSGMAP* tw()
 	{
-		if (configureMap == null)
-		{
-			configureMap = BuildMessageMap();
-		}
-		return configureMap;
+		return EndOnlyMap(ref configureMap);
 	}
 
 	internal unsafe static AFX_MSGMAP* ug()
 	{
-		if (progressDialogMap == null)
-		{
-			progressDialogMap = BuildMessageMap();
-		}
-		return progressDialogMap;
+		return EndOnlyMap(ref progressDialogMap);
 	}
 
 	internal unsafe static AFX_MSGMAP* us()
 	{
-		if (pluginAppMap == null)
-		{
-			pluginAppMap = BuildMessageMap();
-		}
-		return pluginAppMap;
+		return EndOnlyMap(ref pluginAppMap);
 	}
 }

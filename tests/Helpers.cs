@@ -37,6 +37,20 @@ internal static unsafe class Plugin
 
 	internal static long? Command(CBackground* window, uint id) => Send(window, WinUser.WM_COMMAND, id);
 
+	// Runs the action while the viewer's collaboration control is on.
+	internal static void Collaborating(Action action)
+	{
+		Viewer.PBSetCollaborationControl(1);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Viewer.PBSetCollaborationControl(0);
+		}
+	}
+
 	internal static sbyte* Ansi(string text) => (sbyte*)Marshal.StringToHGlobalAnsi(text);
 
 	internal static string Text(void* cString) => (*(sbyte**)cString == null) ? "" : new string(*(sbyte**)cString);

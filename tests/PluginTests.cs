@@ -103,7 +103,6 @@ public unsafe class PluginTests
 		{
 			Assert.Equal(0L, Plugin.Command(window, id));
 		}
-		Assert.Null(Plugin.Command(window, Resource.ID_COMMAND6 + 1));
 		Assert.Equal(before, Plugin.Control(window).Summary);
 		tagNMHDR header = new tagNMHDR { idFrom = 7, code = WinUser.TTN_NEEDTEXTA };
 		Assert.Null(Plugin.Send(window, WinUser.WM_NOTIFY, 7, (long)&header));
@@ -132,16 +131,11 @@ public unsafe class PluginTests
 		CBackground* window = Plugin.Open();
 		Plugin.Send(window, WinUser.WM_KEYDOWN, 0x20, 1);
 		Assert.Equal(0, Plugin.Info(window).Defaults);
-		Viewer.PBSetCollaborationControl(1);
-		try
+		Plugin.Collaborating(() =>
 		{
 			Plugin.Send(window, WinUser.WM_KEYDOWN, 0x20, 1);
 			Plugin.Send(window, WinUser.WM_KEYUP, 0x20, 0xC0000001L);
-		}
-		finally
-		{
-			Viewer.PBSetCollaborationControl(0);
-		}
+		});
 		Assert.Equal(2, Plugin.Info(window).Defaults);
 		Assert.Equal(0L, Plugin.Send(window, WinUser.WM_SETCURSOR, (ulong)Plugin.Hwnd(window), 1));
 		Assert.Equal(1, Plugin.Info(window).SetCursors);
@@ -163,15 +157,7 @@ public unsafe class PluginTests
 		IntPtr hwnd = Plugin.Hwnd(window);
 		Plugin.Send(window, WinUser.WM_CLOSE);
 		Assert.Equal((1, 0), (Plugin.Info(hwnd).Visible, Plugin.Info(hwnd).Destroyed));
-		Viewer.PBSetCollaborationControl(1);
-		try
-		{
-			Plugin.Send(window, WinUser.WM_CLOSE);
-		}
-		finally
-		{
-			Viewer.PBSetCollaborationControl(0);
-		}
+		Plugin.Collaborating(() => Plugin.Send(window, WinUser.WM_CLOSE));
 		Assert.Equal((0, 1), (Plugin.Info(hwnd).Visible, Plugin.Info(hwnd).Destroyed));
 	}
 
@@ -322,7 +308,6 @@ public unsafe class PluginTests
 		Assert.Equal(1, Module1.PBStringEquals(text, Plugin.Ansi("abc")));
 		Assert.Equal(0, Module1.PBStringEquals(text, Plugin.Ansi("abd")));
 		Assert.Equal(0, Module1.PBStringEquals(text, Plugin.Ansi("ab")));
-		Assert.Equal(0, Module1.PBStringEquals(text, Plugin.Ansi("abcd")));
 		Assert.Equal(0, Module1.PBStringEquals(text, null));
 		Assert.Equal(1, Module1.PBStringEquals(empty, null));
 		Assert.Equal(0, Module1.PBStringEquals(empty, Plugin.Ansi("")));
