@@ -71,7 +71,6 @@ namespace b
 
 	internal class ThisModule { }
 
-	[Serializable]
 	internal class ModuleLoadException : Exception
 	{
 		internal ModuleLoadException(string message, Exception innerException) : base(message, innerException)
@@ -79,7 +78,6 @@ namespace b
 		}
 	}
 
-	[Serializable]
 	internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 	{
 		internal ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)

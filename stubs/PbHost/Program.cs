@@ -148,7 +148,7 @@ public unsafe class PluginHost
 		return false;
 	}
 
-	private static long Point(int x, int y) => (x & 0xFFFF) | ((long)(y & 0xFFFF) << 16);
+	private static long Point(int x, int y) => (long)(x & 0xFFFF) | ((long)(y & 0xFFFF) << 16);
 
 	// Runs one command line command (its arguments follow it); false for an unknown one.
 	public bool Command(IntPtr window, string[] words, ref int i)
@@ -257,15 +257,15 @@ public static class Program
 		host.Print(window);
 		for (int i = 0; i < args.Length; i++)
 		{
-			string command = args[i];
+			int first = i;
 			if (host.Command(window, args, ref i))
 			{
-				Console.WriteLine(string.Join(" ", args, i - (command == "size" ? 2 : 0), command == "size" ? 3 : 1) + ":");
+				Console.WriteLine(string.Join(" ", args, first, i - first + 1) + ":");
 				host.Print(window);
 			}
 			else
 			{
-				Console.WriteLine("unknown command: " + command + " (skipped)");
+				Console.WriteLine("unknown command: " + args[first] + " (skipped)");
 			}
 		}
 		Show(host.Control(window));

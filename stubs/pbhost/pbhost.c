@@ -147,9 +147,8 @@ void *WinAppConstruct(void *app, const char *name)
 
 void WinAppDestruct(void *app)
 {
-	static void *const none = NULL;
 	if (current_app() == app)
-		memcpy(module_state + 4, &none, sizeof none);
+		memset(module_state + 4, 0, sizeof app);
 	note("WinAppDestruct");
 }
 
