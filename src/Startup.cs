@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 namespace System.Runtime.CompilerServices
 {
@@ -119,15 +118,13 @@ internal partial class Module1
 
 	internal unsafe static void ym(b.LanguageSupport* o)
 	{
-		GCHandleSetTarget((cs*)o, "The C++ module failed to load during vtable initialization.\n");
 		InitializedVtables = b.Progress.State.Started;
 		InitializedVtables = b.Progress.State.Completed;
 		IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+		// The default domain's step runs the native initializers: the later steps have no work of their own here.
 		InitializeDefaultAppDomain(o);
-		GCHandleSetTarget((cs*)o, "The C++ module failed to load during native initialization.\n");
 		InitializedNative = b.Progress.State.Started;
 		InitializedNative = b.Progress.State.Completed;
-		GCHandleSetTarget((cs*)o, "The C++ module failed to load during process initialization.\n");
 		InitializedPerProcess = b.Progress.State.Started;
 		InitializedPerProcess = b.Progress.State.Completed;
 		GCHandleSetTarget((cs*)o, "The C++ module failed to load during appdomain initialization.\n");
