@@ -12,7 +12,7 @@ public class HostTests
 		Assert.Contains("highlight:\n  control: attached to window 1; volume 16 x 16 x 8; window width 1500, center -600; calcium highlighting on", output);
 		Assert.Contains("unknown command: bogus (skipped)", output);
 		Assert.Contains("size 320x240", output);
-		Assert.Contains("close:\n", output);
-		Assert.EndsWith("visible no, focus no, capture no, repaints 0, default handling 0, size 320x240, grid activations 0, destroyed yes\n", output);
+		Assert.Contains("close:\n  control: attached to window 0; volume 16 x 16 x 8; window width 1500, center -600; calcium highlighting on; description \"\"; image details requested 0 (released)\n", output);
+		Assert.EndsWith("visible no, focus no, capture no, repaints 0, default handling 1, size 320x240, grid activations 0, destroyed yes\n", output);
 	}
 }

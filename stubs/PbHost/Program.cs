@@ -2,8 +2,9 @@
 // plug-in from its own folder by path, looks the plug-in's functions up by name, opens a view session,
 // creates the calcium scoring window, hands its view a small volume, then sends each command given on the
 // command line to the window through the window's message map, as MFC dispatches a window message,
-// printing what the control and the window show after each. Last it shows the control in a form for a
-// moment and ends.
+// printing what the control and the window show after each. When a command leaves the window destroyed by
+// the viewer, it does what destroying a window does in MFC: WM_DESTROY through the window's message map, then
+// the release of the frame's view. Last it shows the control, unless released, in a form for a moment and ends.
 using System;
 using System.Drawing;
 using System.IO;
@@ -148,6 +149,14 @@ public unsafe class PluginHost
 		return false;
 	}
 
+	// What destroying the window brings about in MFC: WM_DESTROY through its map, then its view is released.
+	public void Destroy(IntPtr window)
+	{
+		long result;
+		Send(window, WinUser.WM_DESTROY, 0u, 0, out result);
+		((delegate*<void*, void>)Function("CalciumScoringViewRelease"))(View((void*)window));
+	}
+
 	private static long Point(int x, int y) => (long)(x & 0xFFFF) | ((long)(y & 0xFFFF) << 16);
 
 	// Runs one command line command (its arguments follow it); false for an unknown one.
@@ -191,12 +200,13 @@ public unsafe class PluginHost
 
 	private static string YesNo(int value) => (value != 0) ? "yes" : "no";
 
-	public void Print(IntPtr window)
+	// The control is the one the window was opened with: a released view no longer holds it.
+	public static void Print(IntPtr window, CalciumScoringPlugin control)
 	{
 		IntPtr hwnd = Hwnd(window);
 		PBWindowInfo info;
 		Viewer.PBGetWindowInfo(hwnd, out info);
-		Console.WriteLine("  control: " + string.Join("; ", Control(window).Summary.Split('\n'), 1, 6));
+		Console.WriteLine("  control: " + string.Join("; ", control.Summary.Split('\n'), 1, 6) + (control.IsDisposed ? " (released)" : ""));
 		Console.WriteLine("  window " + hwnd + ": visible " + YesNo(info.Visible) + ", focus " + YesNo((Viewer.GetFocus() == hwnd) ? 1 : 0)
 			+ ", capture " + YesNo((Viewer.GetCapture() == hwnd) ? 1 : 0) + ", repaints " + info.Repaints + ", default handling " + info.Defaults
 			+ ", size " + info.Width + "x" + info.Height + ", grid activations " + info.Activations + ", destroyed " + YesNo(info.Destroyed));
@@ -253,22 +263,36 @@ public static class Program
 		}
 		host.NewViewSession();
 		IntPtr window = host.OpenWindow(Volume());
+		CalciumScoringPlugin control = host.Control(window);
 		Console.WriteLine("calcium scoring window opened");
-		host.Print(window);
+		PluginHost.Print(window, control);
 		for (int i = 0; i < args.Length; i++)
 		{
+			if (control.IsDisposed)
+			{
+				Console.WriteLine("the window is destroyed: " + string.Join(" ", args, i, args.Length - i) + " (not sent)");
+				break;
+			}
 			int first = i;
 			if (host.Command(window, args, ref i))
 			{
+				PBWindowInfo info;
+				if (Viewer.PBGetWindowInfo(PluginHost.Hwnd(window), out info) != 0 && info.Destroyed != 0)
+				{
+					host.Destroy(window);
+				}
 				Console.WriteLine(string.Join(" ", args, first, i - first + 1) + ":");
-				host.Print(window);
+				PluginHost.Print(window, control);
 			}
 			else
 			{
 				Console.WriteLine("unknown command: " + args[first] + " (skipped)");
 			}
 		}
-		Show(host.Control(window));
+		if (!control.IsDisposed)
+		{
+			Show(control);
+		}
 		host.CloseViewSession();
 		return 0;
 	}
