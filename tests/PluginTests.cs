@@ -92,6 +92,8 @@ public unsafe class PluginTests
 		Assert.Equal(1, Plugin.Info(window).Repaints);
 		Plugin.Command(window, Resource.ID_IMAGE_DETAILS);
 		Assert.Equal(1, control.AnalysisControl.ImageDetailsRequests);
+		Plugin.Send(window, WinUser.WM_COMMAND, (1ul << 16) | Resource.ID_IMAGE_DETAILS); // from an accelerator
+		Assert.Equal(2, control.AnalysisControl.ImageDetailsRequests);
 	}
 
 	[Fact]

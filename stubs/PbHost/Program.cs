@@ -98,7 +98,8 @@ public unsafe class PluginHost
 		uint code = 0, id = 0;
 		if (message == WinUser.WM_COMMAND)
 		{
-			code = (uint)HiWord((long)wParam);
+			// A menu or an accelerator (no control window) sends a plain command, code 0 (CN_COMMAND).
+			code = (lParam == 0) ? 0u : (uint)HiWord((long)wParam);
 			id = (uint)LoWord((long)wParam);
 		}
 		else if (message == WinUser.WM_NOTIFY)
@@ -239,7 +240,8 @@ public static class Program
 			timer.Interval = 1500;
 			timer.Tick += (sender, e) => form.Close();
 			timer.Start();
-			Application.Run(form);
+			// Modal, so closing does not dispose the form and its controls: the plug-in's control is taken back first.
+			form.ShowDialog();
 			form.Controls.Remove(control);
 		}
 	}
