@@ -98,9 +98,9 @@ internal partial class Module1
 		__native_startup_state = __enative_startup_state.__initializing;
 		RawDllMainAttach();
 		theApp = PluginAppConstruct((CPbPluginApp*)@new(204u));
-		_atexit_m((delegate*<void>)(&TheAppDestroy));
+		_atexit_m(&TheAppDestroy);
 		postDllMain = PostDllMainConstruct((PostDllMain*)@new(12u));
-		_atexit_m((delegate*<void>)(&PostDllMainDestroy));
+		_atexit_m(&PostDllMainDestroy);
 		__native_startup_state = __enative_startup_state.__initialized;
 		oy = true;
 		pc = true;
