@@ -153,8 +153,7 @@ public unsafe class PluginHost
 	// What destroying the window brings about in MFC: WM_DESTROY through its map, then its view is released.
 	public void Destroy(IntPtr window)
 	{
-		long result;
-		Send(window, WinUser.WM_DESTROY, 0u, 0, out result);
+		Send(window, WinUser.WM_DESTROY, 0u, 0, out _);
 		((delegate*<void*, void>)Function("CalciumScoringViewRelease"))(View((void*)window));
 	}
 
@@ -163,25 +162,24 @@ public unsafe class PluginHost
 	// Runs one command line command (its arguments follow it); false for an unknown one.
 	public bool Command(IntPtr window, string[] words, ref int i)
 	{
-		long result;
 		switch (words[i])
 		{
 			case "lung":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_LUNG_WINDOW, 0, out result);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_LUNG_WINDOW, 0, out _);
 			case "mediastinum":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_MEDIASTINUM_WINDOW, 0, out result);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_MEDIASTINUM_WINDOW, 0, out _);
 			case "highlight":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_CALCIUM_HIGHLIGHTING, 0, out result);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_CALCIUM_HIGHLIGHTING, 0, out _);
 			case "reset":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_RESET_DESCRIPTION, 0, out result);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_RESET_DESCRIPTION, 0, out _);
 			case "details":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_IMAGE_DETAILS, 0, out result);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_IMAGE_DETAILS, 0, out _);
 			case "click":
-				Send(window, WinUser.WM_LBUTTONDOWN, 1u, Point(10, 10), out result);
-				return Send(window, WinUser.WM_LBUTTONUP, 0u, Point(10, 10), out result);
+				Send(window, WinUser.WM_LBUTTONDOWN, 1u, Point(10, 10), out _);
+				return Send(window, WinUser.WM_LBUTTONUP, 0u, Point(10, 10), out _);
 			case "key":
-				Send(window, WinUser.WM_KEYDOWN, 0x20u, 1, out result);
-				return Send(window, WinUser.WM_KEYUP, 0x20u, 0xC0000001L, out result);
+				Send(window, WinUser.WM_KEYDOWN, 0x20u, 1, out _);
+				return Send(window, WinUser.WM_KEYUP, 0x20u, 0xC0000001L, out _);
 			case "collaborate":
 				Viewer.PBSetCollaborationControl(1);
 				return true;
@@ -192,14 +190,14 @@ public unsafe class PluginHost
 					return false;
 				}
 				i += 2;
-				return Send(window, WinUser.WM_SIZE, 0u, Point(width, height), out result);
+				return Send(window, WinUser.WM_SIZE, 0u, Point(width, height), out _);
 			case "close":
-				return Send(window, WinUser.WM_CLOSE, 0u, 0, out result);
+				return Send(window, WinUser.WM_CLOSE, 0u, 0, out _);
 		}
 		return false;
 	}
 
-	private static string YesNo(int value) => (value != 0) ? "yes" : "no";
+	private static string YesNo(bool value) => value ? "yes" : "no";
 
 	// The control is the one the window was opened with: a released view no longer holds it.
 	public static void Print(IntPtr window, CalciumScoringPlugin control)
@@ -208,9 +206,9 @@ public unsafe class PluginHost
 		PBWindowInfo info;
 		Viewer.PBGetWindowInfo(hwnd, out info);
 		Console.WriteLine("  control: " + string.Join("; ", control.Summary.Split('\n'), 1, 6) + (control.IsDisposed ? " (released)" : ""));
-		Console.WriteLine("  window " + hwnd + ": visible " + YesNo(info.Visible) + ", focus " + YesNo((Viewer.GetFocus() == hwnd) ? 1 : 0)
-			+ ", capture " + YesNo((Viewer.GetCapture() == hwnd) ? 1 : 0) + ", repaints " + info.Repaints + ", default handling " + info.Defaults
-			+ ", size " + info.Width + "x" + info.Height + ", grid activations " + info.Activations + ", destroyed " + YesNo(info.Destroyed));
+		Console.WriteLine("  window " + hwnd + ": visible " + YesNo(info.Visible != 0) + ", focus " + YesNo(Viewer.GetFocus() == hwnd)
+			+ ", capture " + YesNo(Viewer.GetCapture() == hwnd) + ", repaints " + info.Repaints + ", default handling " + info.Defaults
+			+ ", size " + info.Width + "x" + info.Height + ", grid activations " + info.Activations + ", destroyed " + YesNo(info.Destroyed != 0));
 	}
 }
 
