@@ -39,6 +39,7 @@ internal partial class Module1
 	internal unsafe static CPbPluginApp* PluginAppConstruct(CPbPluginApp* o)
 	{
 		WinAppConstruct((CWinApp*)o, null);
+		// The list of calcium scoring windows (ap at +168) starts empty.
 		for (int offset = 172; offset < 204; offset += 4)
 		{
 			*(int*)((byte*)o + offset) = 0;
