@@ -79,11 +79,11 @@ public unsafe class PluginHost
 
 	public CalciumScoringPlugin Control(IntPtr window) => ((delegate*<void*, CalciumScoringPlugin>)Function("GetCalciumScoringPlugin"))(View((void*)window));
 
-	// Sends a message to the calcium scoring window through its message map.
-	public bool Send(IntPtr window, uint message, ulong wParam, long lParam, out long result)
+	// Sends a message to the calcium scoring window through its message map; false when no entry handles it.
+	public bool Send(IntPtr window, uint message, ulong wParam, long lParam)
 	{
 		void* map = ((delegate*<void*, void*>)Function("BackgroundGetMessageMap"))((void*)window);
-		return Dispatch((void*)window, map, message, wParam, lParam, out result);
+		return Dispatch((void*)window, map, message, wParam, lParam, out _);
 	}
 
 	private static int LoWord(long value) => (int)(value & 0xFFFF);
@@ -153,7 +153,7 @@ public unsafe class PluginHost
 	// What destroying the window brings about in MFC: WM_DESTROY through its map, then its view is released.
 	public void Destroy(IntPtr window)
 	{
-		Send(window, WinUser.WM_DESTROY, 0u, 0, out _);
+		Send(window, WinUser.WM_DESTROY, 0u, 0);
 		((delegate*<void*, void>)Function("CalciumScoringViewRelease"))(View((void*)window));
 	}
 
@@ -165,21 +165,21 @@ public unsafe class PluginHost
 		switch (words[i])
 		{
 			case "lung":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_LUNG_WINDOW, 0, out _);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_LUNG_WINDOW, 0);
 			case "mediastinum":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_MEDIASTINUM_WINDOW, 0, out _);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_MEDIASTINUM_WINDOW, 0);
 			case "highlight":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_CALCIUM_HIGHLIGHTING, 0, out _);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_CALCIUM_HIGHLIGHTING, 0);
 			case "reset":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_RESET_DESCRIPTION, 0, out _);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_RESET_DESCRIPTION, 0);
 			case "details":
-				return Send(window, WinUser.WM_COMMAND, Resource.ID_IMAGE_DETAILS, 0, out _);
+				return Send(window, WinUser.WM_COMMAND, Resource.ID_IMAGE_DETAILS, 0);
 			case "click":
-				Send(window, WinUser.WM_LBUTTONDOWN, 1u, Point(10, 10), out _);
-				return Send(window, WinUser.WM_LBUTTONUP, 0u, Point(10, 10), out _);
+				Send(window, WinUser.WM_LBUTTONDOWN, 1u, Point(10, 10));
+				return Send(window, WinUser.WM_LBUTTONUP, 0u, Point(10, 10));
 			case "key":
-				Send(window, WinUser.WM_KEYDOWN, 0x20u, 1, out _);
-				return Send(window, WinUser.WM_KEYUP, 0x20u, 0xC0000001L, out _);
+				Send(window, WinUser.WM_KEYDOWN, 0x20u, 1);
+				return Send(window, WinUser.WM_KEYUP, 0x20u, 0xC0000001L);
 			case "collaborate":
 				Viewer.PBSetCollaborationControl(1);
 				return true;
@@ -190,9 +190,9 @@ public unsafe class PluginHost
 					return false;
 				}
 				i += 2;
-				return Send(window, WinUser.WM_SIZE, 0u, Point(width, height), out _);
+				return Send(window, WinUser.WM_SIZE, 0u, Point(width, height));
 			case "close":
-				return Send(window, WinUser.WM_CLOSE, 0u, 0, out _);
+				return Send(window, WinUser.WM_CLOSE, 0u, 0);
 		}
 		return false;
 	}
